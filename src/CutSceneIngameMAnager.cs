@@ -113,8 +113,8 @@ public class CutSceneIngameMAnager : MonoBehaviour
     /// </summary>
     public void PlayTheGameAgain()
     {
-        gameQabar1.SetActive(false);
-        gameQabar2.SetActive(false);
+        gameQabar1.SetActive(true);
+        gameQabar2.SetActive(true);
         _khudiHwiQabar.SetActive(false);
         ChurailPainFullDeath.SetActive(false);
         _CS_object.SetActive(false);

@@ -99,7 +99,7 @@ public static class Host
     internal static readonly HashSet<Object> kept = new();
     static readonly List<(float at, Action run)> due = new();
 
-    // Moves the clock on by seconds, running what falls due (first each new script's Start) in time order.
+    // Moves the clock on by seconds, running what falls due in time order.
     public static void Run(float seconds)
     {
         float end = Time.time + seconds;

@@ -25,7 +25,7 @@ public class ScriptTests
         Assert.Equal(ghost, manager.ChurailPainFullDeath.activeSelf);
         Host.Run(10f);
         Assert.Equal(afterPain, painAt);
-        Assert.True(manager.RealPlayer.activeSelf);
+        Assert.True(manager.RealPlayer.activeSelf && manager.gameQabar1.activeSelf);
         Assert.False(manager._CS_object.activeSelf || manager._khudiHwiQabar.activeSelf || RenderSettings.fog);
     }
 
